@@ -41,18 +41,18 @@ namespace MasterDetailDemo.Tests
             // Every person is given this same car repository as CarsOwned.
             carsRepositoryMock.Setup(x => x.Cars)
                 .Returns(new Car[] { 
-                    new Car() { ID = 1, FirstRegDate = DateTime.ParseExact("01012008", "mmddyyyy", null), Make = "Opel", Model = "Astra" },
-                    new Car() { ID = 2, FirstRegDate = DateTime.ParseExact("01012007", "mmddyyyy", null), Make = "Dacia", Model = "Logan" },
-                    new Car() { ID = 3, FirstRegDate = DateTime.ParseExact("01012007", "mmddyyyy", null), Make = "Renault", Model = "Clio" } 
+                    new Car() { ID = 1, FirstRegDate = DateTime.ParseExact("01012008", "MMddyyyy", null), Make = "Opel", Model = "Astra" },
+                    new Car() { ID = 2, FirstRegDate = DateTime.ParseExact("01012007", "MMddyyyy", null), Make = "Dacia", Model = "Logan" },
+                    new Car() { ID = 3, FirstRegDate = DateTime.ParseExact("01012007", "MMddyyyy", null), Make = "Renault", Model = "Clio" } 
                 });
 
             // Two persons share "FirstName1", so the first-name sort has a tie. The birth years
             // differ, so sorting by birth date has one clear order.
             personsRepositoryMock.Setup(x => x.Persons)
                 .Returns(new Person[] { 
-                    new Person() { ID = 1, FirstName = "FirstName1", LastName = "LastName1", BirthDate = DateTime.ParseExact("11111995", "mmddyyyy", null), IsSmoker = true, CarsOwned = carsRepositoryMock.Object },
-                    new Person() { ID = 2, FirstName = "FirstName1", LastName = "LastName2", BirthDate = DateTime.ParseExact("11111985", "mmddyyyy", null), IsSmoker = false, CarsOwned = carsRepositoryMock.Object },
-                    new Person() { ID = 3, FirstName = "FirstName2", LastName = "LastName3", BirthDate = DateTime.ParseExact("11112000", "mmddyyyy", null), IsSmoker = true, CarsOwned = carsRepositoryMock.Object }
+                    new Person() { ID = 1, FirstName = "FirstName1", LastName = "LastName1", BirthDate = DateTime.ParseExact("11111995", "MMddyyyy", null), IsSmoker = true, CarsOwned = carsRepositoryMock.Object },
+                    new Person() { ID = 2, FirstName = "FirstName1", LastName = "LastName2", BirthDate = DateTime.ParseExact("11111985", "MMddyyyy", null), IsSmoker = false, CarsOwned = carsRepositoryMock.Object },
+                    new Person() { ID = 3, FirstName = "FirstName2", LastName = "LastName3", BirthDate = DateTime.ParseExact("11112000", "MMddyyyy", null), IsSmoker = true, CarsOwned = carsRepositoryMock.Object }
                 });
 
             this._mainViewModelEvents = new MainViewModelEvents();
