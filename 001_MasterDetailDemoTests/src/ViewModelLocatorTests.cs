@@ -39,8 +39,10 @@ namespace MasterDetailDemo.Tests
             Assert.AreEqual(4, this._mainVM.Persons.Count);
             Person mary = this._mainVM.Persons.Single(x => x.LastName == "Brown");
             Assert.AreEqual(new DateTime(1990, 11, 11), mary.BirthDate);
-            Assert.AreEqual("Dacia Logan", string.Join(";", mary.CarsOwned.Cars.Select(x => x.Make + " " + x.Model)));
-            Assert.AreEqual(new DateTime(2010, 4, 20), mary.CarsOwned.Cars.Single().FirstRegDate);
+            Car car = mary.CarsOwned.Cars.Single();
+            Assert.AreEqual("Dacia", car.Make);
+            Assert.AreEqual("Logan", car.Model);
+            Assert.AreEqual(new DateTime(2010, 4, 20), car.FirstRegDate);
         }
 
         [Test]
