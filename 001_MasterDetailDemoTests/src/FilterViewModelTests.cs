@@ -42,10 +42,10 @@ namespace MasterDetailDemo.Tests
             // Each change of IsActive, in either direction, is expected to notify the main view
             // model so the list is filtered again.
             filter.IsActive = true;
-            mainViewModelEventsMock.Verify(x => x.RaiseColumnHeaderFiltersChanged(), "RaiseColumnHeaderFiltersChanged () was not called.");
+            mainViewModelEventsMock.Verify(x => x.RaiseColumnHeaderFiltersChanged(), Times.Once(), "RaiseColumnHeaderFiltersChanged () was not called.");
 
             filter.IsActive = false;
-            mainViewModelEventsMock.Verify(x => x.RaiseColumnHeaderFiltersChanged(), "RaiseColumnHeaderFiltersChanged () was not called.");
+            mainViewModelEventsMock.Verify(x => x.RaiseColumnHeaderFiltersChanged(), Times.Exactly(2), "RaiseColumnHeaderFiltersChanged () was not called.");
         }
 
         [TearDown]
