@@ -1,5 +1,6 @@
 using MasterDetailDemo.Model.Entities;
 using MasterDetailDemo.Model.Repositories.Abstract;
+using MasterDetailDemo.ViewModel.AbstractLocators;
 using MasterDetailDemo.ViewModel.Factories;
 using MasterDetailDemo.ViewModel.Helpers.Abstract;
 using GalaSoft.MvvmLight;
@@ -34,7 +35,7 @@ namespace MasterDetailDemo.ViewModel
             get { return _persons; }
         }
 
-        public Dictionary<string, MasterDetailDemo.ViewModel.AbstractLocators.IColumnHeaderLocator> ColumnHeaders
+        public Dictionary<string, IColumnHeaderLocator> ColumnHeaders
         {
             get;
             private set;
@@ -75,7 +76,7 @@ namespace MasterDetailDemo.ViewModel
             // Persons is a working copy: filtering rebuilds it from the repository, so the
             // repository list is never changed here.
             _persons = new ObservableCollection<Person>(_personRepository.Persons);
-            ColumnHeaders = new Dictionary<string, MasterDetailDemo.ViewModel.AbstractLocators.IColumnHeaderLocator>();
+            ColumnHeaders = new Dictionary<string, IColumnHeaderLocator>();
 
             _propertyInfos = new List<PropertyInfo>();
 
@@ -144,7 +145,7 @@ namespace MasterDetailDemo.ViewModel
          /// Keeps at most one header popup open: opening one closes all others. Closing raises no
          /// event, so setting the others to false cannot recurse back here.
          /// </summary>
-         private void OnIsHeaderPopupOpenChanged(MasterDetailDemo.ViewModel.AbstractLocators.IColumnHeaderLocator columnHeaderVM)
+         private void OnIsHeaderPopupOpenChanged(IColumnHeaderLocator columnHeaderVM)
         {
             if (columnHeaderVM.IsHeaderPopupOpen)
                 Array.ForEach(ColumnHeaders.Values.Where(x => x != columnHeaderVM).ToArray(), x => x.IsHeaderPopupOpen = false);         
