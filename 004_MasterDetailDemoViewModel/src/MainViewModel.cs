@@ -87,12 +87,12 @@ namespace MasterDetailDemo.ViewModel
             // throws.
             foreach (PropertyInfo propertyInfo in new Person().GetType().GetProperties())
             {
-                var properties = TypeDescriptor.GetProperties(new Person())[propertyInfo.Name].Attributes;
+                var attributes = TypeDescriptor.GetProperties(new Person())[propertyInfo.Name].Attributes;
 
-                var bindableProperty = properties[typeof(BindableAttribute)] as BindableAttribute;
-                if (bindableProperty != null && bindableProperty.Bindable)
+                var bindableAttribute = attributes[typeof(BindableAttribute)] as BindableAttribute;
+                if (bindableAttribute != null && bindableAttribute.Bindable)
                 {
-                    var description = properties[typeof(DescriptionAttribute)] as DescriptionAttribute;
+                    var description = attributes[typeof(DescriptionAttribute)] as DescriptionAttribute;
                     _propertyInfos.Add(propertyInfo);
 
                     List<string> filterTexts = new List<string>();
@@ -124,7 +124,7 @@ namespace MasterDetailDemo.ViewModel
 
             foreach (Person person in _personRepository.Persons)
             {
-                bool setOn = true;
+                bool isShown = true;
                 foreach (PropertyInfo propertyInfo in _propertyInfos)
                 {
                     var value = propertyInfo.GetValue(person, null).ToString();
@@ -132,12 +132,12 @@ namespace MasterDetailDemo.ViewModel
                     // built in the constructor.
                     if (!ColumnHeaders[propertyInfo.Name].Filters.Where(x => x.IsActive).Select(x => x.FilterText).Contains(value) && ColumnHeaders[propertyInfo.Name].Filters.Where(x => x.IsActive).Count() > 0)
                     {
-                        setOn = false;
+                        isShown = false;
                         break;
                     }
                 }
 
-                if (setOn) _persons.Add(person);
+                if (isShown) _persons.Add(person);
             }
         }
 
