@@ -168,21 +168,11 @@ namespace MasterDetailDemo.ViewModel
             {
                 // OrderBy compares the boxed property values, so the property type must be
                 // comparable or sorting throws.
-                _persons = new ObservableCollection<Person>(_persons.OrderBy(x =>
-                {
-                    var xType = x.GetType();
-                    var xField = xType.GetProperty(SortBy);
-                    return xField.GetValue(x, null);
-                }));
+                _persons = new ObservableCollection<Person>(_persons.OrderBy(x => x.GetType().GetProperty(SortBy).GetValue(x, null)));
             }
             else
             {
-                _persons = new ObservableCollection<Person>(_persons.OrderByDescending(x =>
-                {
-                    var xType = x.GetType();
-                    var xField = xType.GetProperty(SortBy);
-                    return xField.GetValue(x, null);
-                }));
+                _persons = new ObservableCollection<Person>(_persons.OrderByDescending(x => x.GetType().GetProperty(SortBy).GetValue(x, null)));
             }
 
             // A new collection replaces the field, so the view only picks it up through this
