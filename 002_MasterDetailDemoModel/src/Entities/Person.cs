@@ -1,5 +1,4 @@
 using System;
-using System.Web;
 using System.ComponentModel;
 using MasterDetailDemo.Model.Repositories.Abstract;
 

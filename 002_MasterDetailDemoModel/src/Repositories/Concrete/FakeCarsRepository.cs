@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Web;
 using MasterDetailDemo.Model.Entities;
 using MasterDetailDemo.Model.Repositories.Abstract;
 

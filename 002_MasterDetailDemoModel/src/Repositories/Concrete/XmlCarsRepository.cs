@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Web;
 using MasterDetailDemo.Model.Entities;
 using MasterDetailDemo.Model.Repositories.Abstract;
 
