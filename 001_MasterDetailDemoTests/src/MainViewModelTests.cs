@@ -25,7 +25,7 @@ namespace MasterDetailDemo.Tests
         #region Fields
 
         private MainViewModelEvents _mainViewModelEvents;
-        private XColumnHeaderFactory _columnHeaderFactory;
+        private MockColumnHeaderFactory _columnHeaderFactory;
         private MainViewModel _mainVM;
 
         #endregion
@@ -58,7 +58,7 @@ namespace MasterDetailDemo.Tests
             this._mainViewModelEvents = new MainViewModelEvents();
             // Four must match the number of columns MainViewModel creates. Each Create call fills
             // the next slot of FilterLocatorMocks, and a fifth call would go past the array.
-            this._columnHeaderFactory = new XColumnHeaderFactory(4);
+            this._columnHeaderFactory = new MockColumnHeaderFactory(4);
             this._mainVM = new MainViewModel(personsRepositoryMock.Object, this._mainViewModelEvents, this._columnHeaderFactory);
         }
 
@@ -189,7 +189,7 @@ namespace MasterDetailDemo.Tests
         /// mock the tests can set up and verify. Mocks are indexed by the order of the Create
         /// calls.
         /// </summary>
-        private class XColumnHeaderFactory : ColumnHeaderFactory
+        private class MockColumnHeaderFactory : ColumnHeaderFactory
         {
             #region Properties
 
@@ -200,7 +200,7 @@ namespace MasterDetailDemo.Tests
 
             #region Constructors
 
-            public XColumnHeaderFactory(int numberOfColumns)
+            public MockColumnHeaderFactory(int numberOfColumns)
             {
                 this.ColumnHeaderLocatorMocks = new List<Mock<IColumnHeaderLocator>>();
                 this.FilterLocatorMocks = new List<Mock<IFilterLocator>>[numberOfColumns];
